@@ -1,0 +1,18 @@
+// Stand-in for the AdMob plug-in's AdSize: the sizes a banner may have.
+namespace GoogleMobileAds.Api {
+  public class AdSize {
+    public static readonly AdSize Banner = new AdSize(320, 50);
+
+    private readonly int width;
+    private readonly int height;
+
+    public AdSize(int width, int height) {
+      this.width = width;
+      this.height = height;
+    }
+
+    public override string ToString() {
+      return width + "x" + height;
+    }
+  }
+}
