@@ -243,7 +243,7 @@ public class GameController : MonoBehaviour {
 
 		// The fight button becomes usable only once an opponent's dinosaur is known. Single-player
 		// mode sets one in multiGoButton.
-		if ( Globals.gameState == 4 && fightUICanvas.enabled == true ) {
+		if ( pauseFlag == false && Globals.gameState == 4 && fightUICanvas.enabled == true ) {
 			if ( Globals.btReceivedDino != 0 ) {
 				Button fightButton = fightUICanvas.GetComponentInChildren<Button>();
 				fightButton.GetComponentInChildren<Text>().text = "FIGHT";
