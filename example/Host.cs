@@ -25,9 +25,13 @@ public static class Host
 		{
 			Scenes.Game();
 		}
+		else if (scene == "bttest")
+		{
+			Scenes.BtTest();
+		}
 		else
 		{
-			Console.Error.WriteLine("usage: dotnet run --project example -- game");
+			Console.Error.WriteLine("usage: dotnet run --project example -- game | bttest");
 			return 2;
 		}
 		Console.WriteLine(COMMANDS);
@@ -140,8 +144,19 @@ public static class Host
 				}
 			}
 		}
+		if (Scene.Find("Main Camera") is GameObject game)
+		{
+			Describe(game.transform, screen);
+		}
+		screen.AppendLine("sounds: " + string.Join(", ", AudioSource.played));
+		AudioSource.played.Clear();
+		return screen.ToString();
+	}
+
+	/// <summary>The banner, the camera and the dinosaurs in view, in the game scene.</summary>
+	private static void Describe(Transform camera, StringBuilder screen)
+	{
 		screen.AppendLine("banner: " + Globals.bannerView);
-		Transform camera = Scene.Find("Main Camera").transform;
 		screen.AppendLine("camera: at " + camera.position + " looking " + camera.forward);
 		foreach (string name in Scenes.DINOS)
 		{
@@ -154,9 +169,6 @@ public static class Host
 				screen.AppendLine("dinosaur " + name + " at " + dino.transform.position + " facing " + dino.transform.forward + " playing " + dino.GetComponent<Animation>().playing);
 			}
 		}
-		screen.AppendLine("sounds: " + string.Join(", ", AudioSource.played));
-		AudioSource.played.Clear();
-		return screen.ToString();
 	}
 
 	private static string Describe(GameObject item)

@@ -49,9 +49,11 @@ public static class Scenes
 		game.multiUICamera = NewCamera("ModeCamera");
 		NewChild<Toggle>(game.multiUICanvas, "MULTI").onClick = game.selectMultiUser;
 		NewChild<Toggle>(game.multiUICanvas, "SINGLE").onClick = game.selectSingleUser;
-		NewChild<InputField>(game.multiUICanvas, "MYNAME");
-		NewChild<InputField>(game.multiUICanvas, "FRIENDNAME");
-		game.multiUIStatusMessage = NewText(game.multiUICanvas, "Status", "");
+		BTPluginManager bt = new GameObject("BTPlugin").AddComponent<BTPluginManager>();
+		bt.myNameInputField = NewChild<InputField>(game.multiUICanvas, "MYNAME");
+		bt.friendNameInputField = NewChild<InputField>(game.multiUICanvas, "FRIENDNAME");
+		game.multiUIStatusMessage = bt.multiUIStatusMessage = NewText(game.multiUICanvas, "Status", "");
+		NewButton(game.multiUICanvas, "CONNECT", bt.multiConnectButton);
 		NewButton(game.multiUICanvas, "GO", game.multiGoButton);
 
 		game.selectUICanvas = NewCanvas("Select");
@@ -97,6 +99,7 @@ public static class Scenes
 
 		game.btUICanvas = NewCanvas("BT");
 		game.btUICamera = NewCamera("BTCamera");
+		bt.javaDebugText = NewText(game.btUICanvas, "Debug", "");
 
 		DinoPlayer dinoPlayer = new GameObject("DinoPlayer").AddComponent<DinoPlayer>();
 		dinoPlayer.attackRoar = roar;
@@ -109,6 +112,26 @@ public static class Scenes
 			dino.transform.position = new Vector3(0f, -130f, 0f);
 			typeof(DinoPlayer).GetField(name).SetValue(dinoPlayer, dino);
 		}
+	}
+
+	/// <summary>The Bluetooth test screen.</summary>
+	public static void BtTest()
+	{
+		Scene.New();
+		BTPluginTestManager bt = new GameObject("BTPlugin").AddComponent<BTPluginTestManager>();
+		Canvas canvas = NewCanvas("BTTest");
+		bt.yourNameInputField = NewChild<InputField>(canvas, "MYNAME");
+		bt.friendNameInputField = NewChild<InputField>(canvas, "FRIENDNAME");
+		NewButton(canvas, "CONNECT", bt.multiConnectButton);
+		bt.btStatusText = NewText(canvas, "Status", "");
+		NewButton(canvas, "ROCK", bt.rockFunction);
+		NewButton(canvas, "PAPER", bt.paperFunction);
+		NewButton(canvas, "SCISSOR", bt.scissorFunction);
+		bt.yourMessageText = NewText(canvas, "YourMessage", "");
+		NewButton(canvas, "CHECK", bt.checkReceivedMessage);
+		bt.friendMessageText = NewText(canvas, "FriendMessage", "");
+		bt.javaDebugText = NewText(canvas, "Debug", "");
+		NewButton(canvas, "EXIT", bt.exitFunction);
 	}
 
 	private static T Named<T>(string name) where T : UnityEngine.Object, new()

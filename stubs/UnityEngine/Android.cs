@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Android bridge: calls on a Java object go to a C# object's method of
-// the same name.
+// the same name; the Unity activity is the Bluetooth activity stand-in.
 using System;
 
 namespace UnityEngine
@@ -36,6 +36,10 @@ namespace UnityEngine
 
 		public T GetStatic<T>(string fieldName)
 		{
+			if (className == "com.unity3d.player.UnityPlayer" && fieldName == "currentActivity")
+			{
+				return (T)(object)new AndroidJavaObject(BluetoothActivity.current);
+			}
 			throw new NotSupportedException(className + "." + fieldName);
 		}
 	}

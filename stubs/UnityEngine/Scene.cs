@@ -30,6 +30,7 @@ namespace UnityEngine.SceneManagement
 			Time.timeScale = 1;
 			Input.Clear();
 			AudioSource.played.Clear();
+			BluetoothActivity.Restart();
 		}
 
 		/// <summary>The first GameObject of that name, or null.</summary>
