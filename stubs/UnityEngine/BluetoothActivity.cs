@@ -113,7 +113,7 @@ namespace UnityEngine
 				return -1;
 			}
 			status = STATE_CONNECTING;
-			TcpClient client = new TcpClient();
+			TcpClient client = new TcpClient(AddressFamily.InterNetwork);
 			try
 			{
 				client.Connect(IPEndPoint.Parse(friendAddress));
