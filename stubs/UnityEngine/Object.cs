@@ -9,11 +9,11 @@ namespace UnityEngine
 	{
 		private string objectName;
 
-		/// <summary>A component shares its GameObject's name, as in Unity.</summary>
+		/// <summary>A component reads its GameObject's name, as in Unity.</summary>
 		public string name
 		{
 			get { return this is Component c ? c.gameObject.name : objectName; }
-			set { if (this is Component c) c.gameObject.name = value; else objectName = value; }
+			set { objectName = value; }
 		}
 	}
 
@@ -101,9 +101,8 @@ namespace UnityEngine
 			get { return parentTransform; }
 			set
 			{
-				parentTransform?.children.Remove(this);
 				parentTransform = value;
-				value?.children.Add(this);
+				value.children.Add(this);
 			}
 		}
 
