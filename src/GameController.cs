@@ -60,6 +60,8 @@ public class GameController : MonoBehaviour {
 
 	int tempSelectedDino = 0;
 	bool pauseFlag = false;
+	bool escapeKeyFlag = false;
+	bool fightButtonEnabledFlag = false;
 
 
 	public Sprite dinoVelociImage;
@@ -216,8 +218,17 @@ public class GameController : MonoBehaviour {
 		mainCamera.transform.rotation = Quaternion.Euler(0, 90, 0);
 	}
 
+	// The one-frame key-down is caught on every frame and handled in the next fixed step. While
+	// time is frozen no fixed step runs, so a press then is not kept.
+	void Update () {
+		if ( Time.timeScale > 0 && Input.GetKeyDown(KeyCode.Escape) ) {
+			escapeKeyFlag = true;
+		}
+	}
+
 	void FixedUpdate () {
-		if (Input.GetKeyDown(KeyCode.Escape)) {
+		if (escapeKeyFlag) {
+			escapeKeyFlag = false;
 			// Escape on the main menu quits. Anywhere else it freezes time and opens the exit
 			// popup, and it disables the fight button so it can't be pressed behind the popup.
 			if ( Globals.gameState != 1 ) {
@@ -225,6 +236,7 @@ public class GameController : MonoBehaviour {
 				pauseFlag = true;
 				if ( fightUICanvas.enabled == true ) {
 					Button fightButton = fightUICanvas.GetComponentInChildren<Button>();
+					fightButtonEnabledFlag = fightButton.enabled;
 					fightButton.enabled = false;
 				}
 				exitPopupCanvas.enabled = true;
@@ -268,10 +280,10 @@ public class GameController : MonoBehaviour {
 	public void exitPopupNoFunction () {
 		pauseFlag = false;
 		exitPopupCanvas.enabled = false;
-		// Re-enables the fight button that Escape disabled.
+		// Gives the fight button back the state it had when Escape disabled it.
 		if ( fightUICanvas.enabled == true ) {
 			Button fightButton = fightUICanvas.GetComponentInChildren<Button>();
-			fightButton.enabled = true;
+			fightButton.enabled = fightButtonEnabledFlag;
 		}
 		Time.timeScale = 1;
 	}

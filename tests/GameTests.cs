@@ -119,18 +119,18 @@ public class GameTests : GameTest
 	public void EscapePausesUnderTheExitPopup()
 	{
 		ToFight();
-		Play("key escape", "wait 1");
+		Play("key escape", "wait 2");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("button FIGHT \"FIGHT\" untouchable", Show());
 		Play("click NO", "wait 1");
 		Assert.Contains("button FIGHT \"FIGHT\" touchable", Show());
-		Play("key escape", "wait 1", "click YES", "wait 1");
+		Play("key escape", "wait 2", "click YES", "wait 1");
 		string screen = Show();
 		Assert.StartsWith("[Main]", screen);
 		Assert.Contains("banner: 320x50 at Bottom, loaded, hidden", screen);
 		Assert.DoesNotContain("dinosaur", screen);
 		Assert.False(Scene.quit);
-		Play("key escape", "wait 1");
+		Play("key escape", "wait 2");
 		Assert.True(Scene.quit);
 	}
 
