@@ -120,7 +120,7 @@ public class BTPluginManager : MonoBehaviour {
 		}
 	}
 	
-	void Destroy()
+	void OnDestroy()
 	{
 
 		if( _AndroidpluginObj != null )

@@ -92,7 +92,7 @@ public class BTPluginTestManager : MonoBehaviour {
 		}
 	}
 	
-	void Destroy()
+	void OnDestroy()
 	{
 
 		if( _AndroidpluginObj != null )
