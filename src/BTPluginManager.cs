@@ -36,7 +36,7 @@ public class BTPluginManager : MonoBehaviour {
 
 		counter = 0;
 		noReceivedMsgCount = 0;
-		Globals.btStatus = 0;
+		Globals.btStatus = Globals.BT_STATE_NONE;
 		Globals.btSelectedDino = 0;
 		
 		Globals.btReceivedDino = 0;
@@ -60,7 +60,7 @@ public class BTPluginManager : MonoBehaviour {
 			getBTStatus(); // 상태를 확인하여 다음 단계로 진행할지 결정합니다.
 			// Status 3 is the value the test screen labels STATE_CONNECTED. While it holds, no
 			// pairing step runs and the player's own state is resent on every tick.
-			if(Globals.btStatus == 3) // 3단계 connected(BT Plugin 까지는)
+			if(Globals.btStatus == Globals.BT_STATE_CONNECTED) // 3단계 connected(BT Plugin 까지는)
 			{
 				//자신의 선택값 전송
 				sendMyMessage();
@@ -136,7 +136,7 @@ public class BTPluginManager : MonoBehaviour {
 		Globals.btStatus = _AndroidpluginObj.Call<int>("getBTStatus");
 
 		//btconnected 상태이면 메시지 변경한다.
-		if (Globals.btStatus == 3)
+		if (Globals.btStatus == Globals.BT_STATE_CONNECTED)
 		{
 			multiUIStatusMessage.text = "BT connected. press GO button";
 		}
@@ -189,7 +189,7 @@ public class BTPluginManager : MonoBehaviour {
 	/// </summary>
 	public void multiConnectButton()
 	{
-		if(Globals.playerMode == 2) ///  only, when multi-mode!!
+		if(Globals.playerMode == Globals.MULTI_PLAYER_MODE) ///  only, when multi-mode!!
 		{
 
 		if( !btStepStartFlag )
@@ -205,7 +205,7 @@ public class BTPluginManager : MonoBehaviour {
 			{
 				// When already connected, Bluetooth is not started again and the start flag stays
 				// unset.
-				if( Globals.btStatus == 3 )
+				if( Globals.btStatus == Globals.BT_STATE_CONNECTED )
 				{
 					//패스
 				}
@@ -225,7 +225,7 @@ public class BTPluginManager : MonoBehaviour {
 		else
 		{
 			// 둘 다 BT Connect 연결이 완료 되지 않았으면 실행되면 안된다.
-			if( Globals.btStatus == 3 )
+			if( Globals.btStatus == Globals.BT_STATE_CONNECTED )
 			{
 				//패스
 			}
@@ -261,7 +261,7 @@ public class BTPluginManager : MonoBehaviour {
 		
 		if( Globals.btSelectedDino == 0 )
 		{
-			sendMsg = "ALIVE";
+			sendMsg = Globals.BT_MSG_ALIVE;
 		}
 		else
 		{

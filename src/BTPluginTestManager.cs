@@ -35,7 +35,7 @@ public class BTPluginTestManager : MonoBehaviour {
 
 		counter = 0;
 		noReceivedMsgCount = 0;
-		Globals.btStatus = 0;
+		Globals.btStatus = Globals.BT_STATE_NONE;
 
 		Globals.btAttackCount = 0;
 		Globals.btReceivedAttackCount = 0;
@@ -54,7 +54,7 @@ public class BTPluginTestManager : MonoBehaviour {
 
 			// counter / 60 is shown as rough seconds, so frame 240 shows 4.
 			getBTStatus( counter / 60 );
-			if(Globals.btStatus == 3) // 3단계 connected(BT Plugin 까지는)
+			if(Globals.btStatus == Globals.BT_STATE_CONNECTED) // 3단계 connected(BT Plugin 까지는)
 			{
 				noReceivedMsgCount += 1;
 				if( noReceivedMsgCount > 100 ) // 일단 한참 수신이 없으면 그냥 넘어갑니다.
@@ -110,16 +110,16 @@ public class BTPluginTestManager : MonoBehaviour {
 		// count.
 		switch( result )
 		{
-		case 0:
+		case Globals.BT_STATE_NONE:
 			cStatus = "STATE_NONE";
 			break;
-		case 1:
+		case Globals.BT_STATE_LISTEN:
 			cStatus = "STATE_LISTEN";
 			break;
-		case 2:
+		case Globals.BT_STATE_CONNECTING:
 			cStatus = "STATE_CONNECTING";
 			break;
-		case 3:
+		case Globals.BT_STATE_CONNECTED:
 			cStatus = "STATE_CONNECTED";
 			break;
 		default:
@@ -181,7 +181,7 @@ public class BTPluginTestManager : MonoBehaviour {
 			} 
 			else
 			{
-				if( Globals.btStatus == 3 )
+				if( Globals.btStatus == Globals.BT_STATE_CONNECTED )
 				{
 					//패스
 				}

@@ -55,35 +55,35 @@ void Update () {
 		leftDinoName.text = string.Empty;
 
 		switch(Globals.btSelectedDino) {
-			case 8:
+			case Globals.DINO_TIRANO:
 				leftDino = tirano1;
 				leftDinoName.text = "Tyrannosaurus";
 				break;
-			case 1:
+			case Globals.DINO_VELOCI:
 				leftDino = veloci1;
 				leftDinoName.text = "Velociraptor";
 				break;
-			case 5:
+			case Globals.DINO_ANKYLO:
 				leftDino = ankylo1;
 				leftDinoName.text = "Ankylosaurus";
 				break;
-			case 4:
+			case Globals.DINO_BRONTO:
 				leftDino = bronto1;
 				leftDinoName.text = "Beuronto rex";
 				break;
-			case 6:
+			case Globals.DINO_CARNOS:
 				leftDino = carno1;
 				leftDinoName.text = "Carnot rex";
 				break;
-			case 7:
+			case Globals.DINO_TRICER:
 				leftDino = tricera1;
 				leftDinoName.text = "Triceratops";
 				break;
-			case 3:
+			case Globals.DINO_SPINOS:
 				leftDino = spino1;
 				leftDinoName.text = "Spinosaurus";
 				break;
-			case 2:
+			case Globals.DINO_STEGOS:
 				leftDino = stego1;
 				leftDinoName.text = "Stegosaurus";
 				break;
@@ -97,35 +97,35 @@ void Update () {
 		rightDinoName.text = string.Empty;
 
 		switch(Globals.btReceivedDino) {
-			case 8:
+			case Globals.DINO_TIRANO:
 				rightDino = tirano2;
 				rightDinoName.text = "Tyrannosaurus";
 				break;
-			case 1:
+			case Globals.DINO_VELOCI:
 				rightDino = veloci2;
 				rightDinoName.text = "Velociraptor";
 				break;
-			case 5:
+			case Globals.DINO_ANKYLO:
 				rightDino = ankylo2;
 				rightDinoName.text = "Ankylosaurus";
 				break;
-			case 4:
+			case Globals.DINO_BRONTO:
 				rightDino = bronto2;
 				rightDinoName.text = "Beuronto rex";
 				break;
-			case 6:
+			case Globals.DINO_CARNOS:
 				rightDino = carno2;
 				rightDinoName.text = "Carnot rex";
 				break;
-			case 7:
+			case Globals.DINO_TRICER:
 				rightDino = tricera2;
 				rightDinoName.text = "Triceratops";
 				break;
-			case 3:
+			case Globals.DINO_SPINOS:
 				rightDino = spino2;
 				rightDinoName.text = "Spinosaurus";
 				break;
-			case 2:
+			case Globals.DINO_STEGOS:
 				rightDino = stego2;
 				rightDinoName.text = "Stegosaurus";
 				break;
@@ -147,7 +147,7 @@ void Update () {
 	if(Globals.winner != 0) {
 		float dist = Vector3.Distance(leftDino.transform.position, rightDino.transform.position);
 		
-		if(Globals.winner == 1) {
+		if(Globals.winner == Globals.WIN_YOU) {
 			// The winner closes in by moveSpeed * deltaTime per frame, e.g. 10 * 0.016 = 0.16
 			// units at 60 fps, until within DINO_DISTANCE.
 			if((dist > DINO_DISTANCE) && (!dinoAttackFlag)) {
@@ -176,7 +176,7 @@ void Update () {
 				}
 			}
 		}
-		else if(Globals.winner == 2) {
+		else if(Globals.winner == Globals.WIN_FRIEND) {
 			if((dist > DINO_DISTANCE) && (!dinoAttackFlag)) {
 				doDinoAction(rightDino, DINO_ACT_RUN);
 				rightDino.transform.position += rightDino.transform.forward

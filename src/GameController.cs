@@ -117,7 +117,7 @@ public class GameController : MonoBehaviour {
 	void initGameControlVariables () {
 		tempSelectedDino = 0;
 
-		Globals.gameState = 1;
+		Globals.gameState = Globals.STATE_LEVEL1;
 
 		Globals.btSelectedDino = 0;
 		Globals.btSelectedAttack = 0;
@@ -132,7 +132,7 @@ public class GameController : MonoBehaviour {
 
 		Globals.winner = 0;
 
-		Globals.playerMode = 1;
+		Globals.playerMode = Globals.SINGLE_PLAYER_MODE;
 		
 		Globals.fightingFlag = false;
 
@@ -231,7 +231,7 @@ public class GameController : MonoBehaviour {
 			escapeKeyFlag = false;
 			// Escape on the main menu quits. Anywhere else it freezes time and opens the exit
 			// popup, and it disables the fight button so it can't be pressed behind the popup.
-			if ( Globals.gameState != 1 ) {
+			if ( Globals.gameState != Globals.STATE_LEVEL1 ) {
 				Time.timeScale = 0;
 				pauseFlag = true;
 				if ( fightUICanvas.enabled == true ) {
@@ -247,7 +247,7 @@ public class GameController : MonoBehaviour {
 
 
 		// if player selected attack , game result will get
-		if ( pauseFlag == false && (Globals.gameState == 6) && Globals.fightingFlag == true ) {
+		if ( pauseFlag == false && (Globals.gameState == Globals.STATE_LEVEL6) && Globals.fightingFlag == true ) {
 			processFightResult();
 		} else {
 			fightingProcessCount = 0;
@@ -255,7 +255,7 @@ public class GameController : MonoBehaviour {
 
 		// The fight button becomes usable only once an opponent's dinosaur is known. Single-player
 		// mode sets one in multiGoButton.
-		if ( pauseFlag == false && Globals.gameState == 4 && fightUICanvas.enabled == true ) {
+		if ( pauseFlag == false && Globals.gameState == Globals.STATE_LEVEL4 && fightUICanvas.enabled == true ) {
 			if ( Globals.btReceivedDino != 0 ) {
 				Button fightButton = fightUICanvas.GetComponentInChildren<Button>();
 				fightButton.GetComponentInChildren<Text>().text = "FIGHT";
@@ -315,7 +315,7 @@ public class GameController : MonoBehaviour {
 		retryPopupCanvas.enabled = false;
 		Time.timeScale = 1;
 
-		Globals.gameState = 4;
+		Globals.gameState = Globals.STATE_LEVEL4;
 
 		fightUICanvas.enabled = true;
 		Button fightButton2 = fightUICanvas.GetComponentInChildren<Button>();
@@ -324,7 +324,7 @@ public class GameController : MonoBehaviour {
 		fightButton2.interactable = true;
 
 		// Single player always shows the fixed YOU/COM names, whatever was typed.
-		if ( Globals.playerMode == 1) {
+		if ( Globals.playerMode == Globals.SINGLE_PLAYER_MODE) {
 			Globals.myName = GameController.YOU_NAME;
 			Globals.friendName = GameController.COM_NAME;
 		}
@@ -402,77 +402,77 @@ public class GameController : MonoBehaviour {
 					// Attack codes are 101 rock, 102 paper and 103 scissors. Dice values 1-12 fall
 					// into bands: 1-4 counts as rock, 5-8 as paper, 9-12 as scissors. Beating the
 					// other side's shape deals a flat 30.
-					if ( yourAttack == 102 ) {			// 보자기
-						if ( friendAttack == 102 ) {	// 보자기
-						} else if ( friendAttack == 101 ) {
-							changeHealthBar( 1, 30 );
-						} else if ( friendAttack == 103 ) {
-							changeHealthBar( 2, 30 );
+					if ( yourAttack == Globals.ATTACK_PAPER ) {			// 보자기
+						if ( friendAttack == Globals.ATTACK_PAPER ) {	// 보자기
+						} else if ( friendAttack == Globals.ATTACK_ROCK ) {
+							changeHealthBar( Globals.WIN_YOU, 30 );
+						} else if ( friendAttack == Globals.ATTACK_SCISSOR ) {
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
 						} else if ( friendAttack >= 1 && friendAttack <= 4 ) {
-							changeHealthBar( 1, 30 );
+							changeHealthBar( Globals.WIN_YOU, 30 );
 						} else if ( friendAttack >= 5 && friendAttack <= 8 ) {
 						} else if ( friendAttack >= 9 && friendAttack <= 12 ) {
-							changeHealthBar( 2, 30 );
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
 						} 
-					} else if ( yourAttack == 101 ) {
-						if ( friendAttack == 102 ) {
-							changeHealthBar( 2, 30 );
-						} else if ( friendAttack == 101 ) {
-						} else if ( friendAttack == 103 ) {
-							changeHealthBar( 1, 30 );
+					} else if ( yourAttack == Globals.ATTACK_ROCK ) {
+						if ( friendAttack == Globals.ATTACK_PAPER ) {
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
+						} else if ( friendAttack == Globals.ATTACK_ROCK ) {
+						} else if ( friendAttack == Globals.ATTACK_SCISSOR ) {
+							changeHealthBar( Globals.WIN_YOU, 30 );
 						} else if ( friendAttack >= 1 && friendAttack <= 4 ) {
 						} else if ( friendAttack >= 5 && friendAttack <= 8 ) {
-							changeHealthBar( 2, 30 );
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
 						} else if ( friendAttack >= 9 && friendAttack <= 12 ) {
-							changeHealthBar( 1, 30 );
+							changeHealthBar( Globals.WIN_YOU, 30 );
 						}
-					} else if ( yourAttack == 103 ) {
-						if ( friendAttack == 102 ) {
-							changeHealthBar( 1, 30 );
-						} else if ( friendAttack == 101 ) {
-							changeHealthBar( 2, 30 );
-						} else if ( friendAttack == 103 ) {
+					} else if ( yourAttack == Globals.ATTACK_SCISSOR ) {
+						if ( friendAttack == Globals.ATTACK_PAPER ) {
+							changeHealthBar( Globals.WIN_YOU, 30 );
+						} else if ( friendAttack == Globals.ATTACK_ROCK ) {
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
+						} else if ( friendAttack == Globals.ATTACK_SCISSOR ) {
 						} else if ( friendAttack >= 1 && friendAttack <= 4 ) {
-							changeHealthBar( 2, 30 );
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
 						} else if ( friendAttack >= 5 && friendAttack <= 8 ) {
-							changeHealthBar( 1, 30 );
+							changeHealthBar( Globals.WIN_YOU, 30 );
 						} else if ( friendAttack >= 9 && friendAttack <= 12 ) {
 						}
 					} else if ( yourAttack >= 1 && yourAttack <= 4 ) {
-						if ( friendAttack == 102 ) {
-							changeHealthBar( 2, 30 );
-						} else if ( friendAttack == 101 ) {
-						} else if ( friendAttack == 103 ) {
-							changeHealthBar( 1, 30 );
+						if ( friendAttack == Globals.ATTACK_PAPER ) {
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
+						} else if ( friendAttack == Globals.ATTACK_ROCK ) {
+						} else if ( friendAttack == Globals.ATTACK_SCISSOR ) {
+							changeHealthBar( Globals.WIN_YOU, 30 );
 						} else if ( friendAttack == yourAttack ) {
 						} else if ( friendAttack > yourAttack ) {
-							changeHealthBar( 2, ( friendAttack - yourAttack ) * 10 );
+							changeHealthBar( Globals.WIN_FRIEND, ( friendAttack - yourAttack ) * 10 );
 						} else if ( friendAttack < yourAttack ) {
-							changeHealthBar( 1, ( yourAttack - friendAttack ) * 10 );
+							changeHealthBar( Globals.WIN_YOU, ( yourAttack - friendAttack ) * 10 );
 						}
 					} else if ( yourAttack >= 5 && yourAttack <= 8 ) {
-						if ( friendAttack == 102 ) {
-						} else if ( friendAttack == 101 ) {
-							changeHealthBar( 1, 30 );
-						} else if ( friendAttack == 103 ) {
-							changeHealthBar( 2, 30 );
+						if ( friendAttack == Globals.ATTACK_PAPER ) {
+						} else if ( friendAttack == Globals.ATTACK_ROCK ) {
+							changeHealthBar( Globals.WIN_YOU, 30 );
+						} else if ( friendAttack == Globals.ATTACK_SCISSOR ) {
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
 						} else if ( friendAttack == yourAttack ) {
 						} else if ( friendAttack > yourAttack ) {
-							changeHealthBar( 2, ( friendAttack - yourAttack ) * 10 );
+							changeHealthBar( Globals.WIN_FRIEND, ( friendAttack - yourAttack ) * 10 );
 						} else if ( friendAttack < yourAttack ) {
-							changeHealthBar( 1, ( yourAttack - friendAttack ) * 10 );
+							changeHealthBar( Globals.WIN_YOU, ( yourAttack - friendAttack ) * 10 );
 						}
 					} else if ( yourAttack >= 9 && yourAttack <= 12 ) {
-						if ( friendAttack == 102 ) {
-							changeHealthBar( 1, 30 );
-						} else if ( friendAttack == 101 ) {
-							changeHealthBar( 2, 30 );
-						} else if ( friendAttack == 103 ) {
+						if ( friendAttack == Globals.ATTACK_PAPER ) {
+							changeHealthBar( Globals.WIN_YOU, 30 );
+						} else if ( friendAttack == Globals.ATTACK_ROCK ) {
+							changeHealthBar( Globals.WIN_FRIEND, 30 );
+						} else if ( friendAttack == Globals.ATTACK_SCISSOR ) {
 						} else if ( friendAttack == yourAttack ) {
 						} else if ( friendAttack > yourAttack ) {
-							changeHealthBar( 2, ( friendAttack - yourAttack ) * 10 );
+							changeHealthBar( Globals.WIN_FRIEND, ( friendAttack - yourAttack ) * 10 );
 						} else if ( friendAttack < yourAttack ) {
-							changeHealthBar( 1, ( yourAttack - friendAttack ) * 10 );
+							changeHealthBar( Globals.WIN_YOU, ( yourAttack - friendAttack ) * 10 );
 						}
 					}
 					
@@ -522,14 +522,14 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	void changeHealthBar (int winner, int point) {
 		Globals.winner = winner;
-		if ( winner == 1 ) {
+		if ( winner == Globals.WIN_YOU ) {
 			if ( powerRight.value > point ) {
 				powerRight.value -= point;
 			} else {
 				powerRight.value = 0;
 			}
 			rightPoint.text = powerRight.value + "" ;
-		} else if ( winner == 2 ) {
+		} else if ( winner == Globals.WIN_FRIEND ) {
 			if ( powerLeft.value > point ) {
 				powerLeft.value -= point;
 			} else {
@@ -540,19 +540,19 @@ public class GameController : MonoBehaviour {
 	}
 
 	void showLeftAttack ( int yourAttack, int friendAttack ) {
-		if ( yourAttack == 101 ) {
+		if ( yourAttack == Globals.ATTACK_ROCK ) {
 			leftAttackImage.enabled = true;
 			leftAttackImage.color = new Color(255, 255, 255,1f);
 			leftAttackImage.sprite = rockSprite;
-		} else if ( yourAttack == 102 ) {
+		} else if ( yourAttack == Globals.ATTACK_PAPER ) {
 			leftAttackImage.enabled = true;
 			leftAttackImage.color = new Color(255, 255, 255,1f);
 			leftAttackImage.sprite = paperSprite;
-		} else if ( yourAttack == 103 ) {
+		} else if ( yourAttack == Globals.ATTACK_SCISSOR ) {
 			leftAttackImage.enabled = true;
 			leftAttackImage.color = new Color(255, 255, 255,1f);
 			leftAttackImage.sprite = scissorSprite;
-		} else if ( friendAttack == 101 || friendAttack == 102 || friendAttack == 103 ) {
+		} else if ( friendAttack == Globals.ATTACK_ROCK || friendAttack == Globals.ATTACK_PAPER || friendAttack == Globals.ATTACK_SCISSOR ) {
 			if ( yourAttack < 5 ) {
 				leftAttackImage.enabled = true;
 				leftAttackImage.color = new Color(255, 255, 255, 0.5f);
@@ -577,19 +577,19 @@ public class GameController : MonoBehaviour {
 	}
 
 	void showRightAttack ( int yourAttack, int friendAttack ) {
-		if ( friendAttack == 101 ) {
+		if ( friendAttack == Globals.ATTACK_ROCK ) {
 			rightAttackImage.enabled = true;
 			rightAttackImage.color = new Color(255, 255, 255, 1f);
 			rightAttackImage.sprite = rockSprite;
-		} else if ( friendAttack == 102 ) {
+		} else if ( friendAttack == Globals.ATTACK_PAPER ) {
 			rightAttackImage.enabled = true;
 			rightAttackImage.color = new Color(255, 255, 255, 1f);
 			rightAttackImage.sprite = paperSprite;
-		} else if ( friendAttack == 103 ) {
+		} else if ( friendAttack == Globals.ATTACK_SCISSOR ) {
 			rightAttackImage.enabled = true;
 			rightAttackImage.color = new Color(255, 255, 255, 1f);
 			rightAttackImage.sprite = scissorSprite;
-		} else if ( yourAttack == 101 || yourAttack == 102 || yourAttack == 103 ) {
+		} else if ( yourAttack == Globals.ATTACK_ROCK || yourAttack == Globals.ATTACK_PAPER || yourAttack == Globals.ATTACK_SCISSOR ) {
 			if ( friendAttack < 5 ) {
 				rightAttackImage.enabled = true;
 				rightAttackImage.color = new Color(255, 255, 255,0.5f);
@@ -622,7 +622,7 @@ public class GameController : MonoBehaviour {
 	/// friend's.
 	/// </summary>
 	public void startFunction () {
-		Globals.gameState = 2;
+		Globals.gameState = Globals.STATE_LEVEL2;
 		mainUICanvas.enabled = false;
 		enableMultiUI(true);
 
@@ -637,21 +637,21 @@ public class GameController : MonoBehaviour {
 
 		// Multi-user mode advances only when the connection status is 3. Otherwise the message is
 		// shown and the screen stays.
-		if ( Globals.playerMode == 2 ) {
-			if ( Globals.btStatus != 3 ) {
+		if ( Globals.playerMode == Globals.MULTI_PLAYER_MODE ) {
+			if ( Globals.btStatus != Globals.BT_STATE_CONNECTED ) {
 				multiUIStatusMessage.text = "BT STATE is not CONNECTED";
 			} else {
-				Globals.gameState = 3;
+				Globals.gameState = Globals.STATE_LEVEL3;
 				enableMultiUI( false );
 				enableSelectUI( true );
 			}
-		} else if ( Globals.playerMode == 1 ) {
-			Globals.gameState = 3;
+		} else if ( Globals.playerMode == Globals.SINGLE_PLAYER_MODE ) {
+			Globals.gameState = Globals.STATE_LEVEL3;
 			enableMultiUI( false );
 			enableSelectUI( true );
 
 			// Gives the computer dinosaur 8, which also lets FixedUpdate enable the fight button.
-			Globals.btReceivedDino = 8;
+			Globals.btReceivedDino = Globals.DINO_TIRANO;
 		} else {
 			multiUIStatusMessage.text = "Choose SINGLE or MULTI USER";
 		}
@@ -669,7 +669,7 @@ public class GameController : MonoBehaviour {
 		tempSelectedDino --;
 
 
-		if ( tempSelectedDino == 1 ) {
+		if ( tempSelectedDino == Globals.DINO_VELOCI ) {
 			dinoSelectImage.sprite = dinoVelociImage;
 
 			if ( Globals.koreanFlag == true ) {
@@ -685,7 +685,7 @@ public class GameController : MonoBehaviour {
 				bs[1].image.sprite = noneButtonImage;
 			}
 
-		} else if ( tempSelectedDino == 2 ) {
+		} else if ( tempSelectedDino == Globals.DINO_STEGOS ) {
 			dinoSelectImage.sprite  = dinoStegosImage ;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "스테고사우루스\n\n쥐라기 후기\n몸 길이 5 9m\n식성 초식성\n분류 조반목, 검룡류\n화석 발견 장소 북아메리카(미국)\n\n‘지붕 도마뱀’이라는 뜻으로, ‘스테고’란 등줄기를 따라 나 있는 골판을 가리키는 말이다. \n화석이 발견된 지층으로 볼 때 숲 속에서 살았을 것으로 짐작되며, 검룡류 중 몸집이 가장 크다.\n이 공룡의 특징인 골판은 10~11쌍의 오각형이며, 60~ 80cm의 뼈에 근육이 붙어 있어 양쪽으로 움직일 수 있었다.";
@@ -693,7 +693,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Stegosaurus\n\nJurassic reviews\nBody length of 5 9m\nCorrosive herbivorous\nCategory ornithischia , stegosauria\nFossil finds place in North America (United States)\n\n' Roof Lizard ' as meaning , ' seutego  I said pointing to the corrugated that is along the spine .\n\t\tWhen viewed in this fossil it was discovered strata and supposedly lived in the woods , the largest of the kind geomryong petite .";
 			}
 			
-		} else if ( tempSelectedDino == 3 ) {
+		} else if ( tempSelectedDino == Globals.DINO_SPINOS ) {
 			dinoSelectImage.sprite  = dinoSpinosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "스피노사우루스\n\n크 기 : 12m\n먹 이 : 육식\n백악기 후기\n생존지역 : 아프리카의 이집트,나이지리아,튀니지\n\n'등뼈 파충류'라는 뜻의 스피노사우루스는\n티라노사우루스와 더불어 영화속에도 자주 등장하는 공룡으로서\n우리에게 매우 친숙함을 주는 공룡이다.\n높이가 2m나 되는 등뼈 때문에 이런 이름이 붙여졌다.\n이 등뼈에는 껍질로 싸인 거대한 돛 모양의 지느러미 같은 것이 달려 있다.";
@@ -701,7 +701,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Spinosaurus\n\nSize : 12m\nEat this : Carnivorous\nLate Cretaceous\nLiving area : Africa , Egypt , Nigeria, Tunisia\n\nSpinosaurus 's means spine reptiles ' is\nEven in frequently appearing as a dinosaur movie with Tyrannosaurus\nA dinosaur that very familiarity to us.\nBecause this name was attached spine height of 2m or that .\nThere was a spine that ran like a giant sail -shaped fin wrapped in bark.";
 			}
 			
-		} else if ( tempSelectedDino == 4 ) {
+		} else if ( tempSelectedDino == Globals.DINO_BRONTO ) {
 			dinoSelectImage.sprite  = dinoBrontosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "브론토사우루스\n\n쥐라기 후기\n몸길이 20∼25m, \n몸무게 32.5t으로 추정\n\n몸길이의 대부분을 긴 목과 긴 꼬리가 차지합니다. \n머리가 작고, 몸통은 크며, 꼬리는 끝쪽에서 회초리처럼 가느다랗게 되어 있고 \n큰 기둥과 같은 다리를 갖고 있으며, 뒷다리가 앞다리보다 크고, \n굽은 발톱은 앞발에 1개, 뒷발에 3개 있습니다.  \n이는 쐐기 모양을 하고 있어서 초식성임을 알 수 있다. ";
@@ -709,7 +709,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Beuronto rex\n\nJurassic reviews\nBody length 20~25m,\nEstimated weight 32.5t\n\nMost of the length of the body long neck and long tail occupies .\nThe small head , large torso , tail and slender like a rod from the end of the ratge\nAnd it has legs like pillars and large , the hind legs is greater than the front legs ,\nOne curved claw on the front foot , and three on the hind feet .";
 			}
 			
-		} else if ( tempSelectedDino == 5 ) {
+		} else if ( tempSelectedDino == Globals.DINO_ANKYLO ) {
 			dinoSelectImage.sprite  = dinoAnkylosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "안킬로사우루스\n\n크기 : 11m\n먹이 : 초식\n백악기 후기\n생존지역 : 북아메리카의 앨버타,몬태나\n\n안킬로사우루스는 '뻣뻣한 도마뱀'이라는 뜻\n같은 종류중에서 가장 크기가 크다.\n꼬리의 뼈들이 하나로 붙어 있어 마치 곤봉 손잡이 처럼 뻣뻣하기 때문에\n붙여진 이름이다. 꼬리 끝에는 딱딱하고 큰 덩어리뼈가 붙어 있었다.";
@@ -717,7 +717,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Ankylosaurus\n\nSize : 11m\nFeeding : herbivorous\nLate Cretaceous\nLiving area : North America, Alberta , Montana\n\nAnkylosaurus means of ' stiff lizard '\nThe best size is larger among the same kind.\nHave bones of the tail stuck together due to stiff like a baton handle\nThe names attached . It was attached to the tail end of a hard, large chunks bones.";
 			}
 			
-		} else if ( tempSelectedDino == 6 ) {
+		} else if ( tempSelectedDino == Globals.DINO_CARNOS ) {
 			dinoSelectImage.sprite  = dinoCarnosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "카르노사우루스\n\n무게:2t\n크기:9m\n백악기초기\n\n특징:머리위에 뿔이있어서 그런지 이름의 뜻도 육식황소이다. \n저뿔의 용도는 알수없지만 뜨겁게 내리쬐는태양으로부터 \n눈을 보호하거나 암컷을 유혹하는데 쓰였다.\n팔을 징그러울정도로 짧아서 전혀 쓸수가 없었다.";
@@ -725,7 +725,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Carnot rex\n\nWeight : 2t\nSize : 9m\nEarly Cretaceous\n\nFeatures: grunge horns in the name means meat eating bull is also above the head .\nUse of jeoppul is unknown , but from the hot sun drenched\nProtect your eyes or you'll sseuyeoteul to attract a female .\nI did not write a short arm jinggeu reoul enough at all.";
 			}
 			
-		} else if ( tempSelectedDino == 7 ) {
+		} else if ( tempSelectedDino == Globals.DINO_TRICER ) {
 			dinoSelectImage.sprite  = dinoTriceraImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "트리케라톱스\n\n크기 : 9m\n먹이 : 초식\n백악기 후기\n생존지역 : 북아메리카의 앨버타, 콜로라도, 몬태나, 새스캐치원\n\n'뿔이 셋 달린 얼굴'이라는 뜻을 가진 트리케라톱스는\n케라톱스 중에서 제일 많이 알려져 있다.\n다른 케라톱스 들처럼 무리를 지어 살았다.\n종류에 따라 다른, 머리에 난 뿔의 크기와 모양을 보고 자기 종족을 구별했을 것이다.";
@@ -754,7 +754,7 @@ public class GameController : MonoBehaviour {
 		}
 		tempSelectedDino ++;
 		
-		if ( tempSelectedDino == 2 ) {
+		if ( tempSelectedDino == Globals.DINO_STEGOS ) {
 			dinoSelectImage.sprite  = dinoStegosImage ;
 
 			if ( Globals.koreanFlag == true ) {
@@ -770,7 +770,7 @@ public class GameController : MonoBehaviour {
 				bs[1].image.sprite = leftButtonImage;
 			}
 
-		} else if ( tempSelectedDino == 3 ) {
+		} else if ( tempSelectedDino == Globals.DINO_SPINOS ) {
 			dinoSelectImage.sprite  = dinoSpinosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "스피노사우루스\n\n크 기 : 12m\n먹 이 : 육식\n백악기 후기\n생존지역 : 아프리카의 이집트,나이지리아,튀니지\n\n'등뼈 파충류'라는 뜻의 스피노사우루스는\n티라노사우루스와 더불어 영화속에도 자주 등장하는 공룡으로서\n우리에게 매우 친숙함을 주는 공룡이다.\n높이가 2m나 되는 등뼈 때문에 이런 이름이 붙여졌다.\n이 등뼈에는 껍질로 싸인 거대한 돛 모양의 지느러미 같은 것이 달려 있다.";
@@ -778,7 +778,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Spinosaurus\n\nSize : 12m\nEat this : Carnivorous\nLate Cretaceous\nLiving area : Africa , Egypt , Nigeria, Tunisia\n\nSpinosaurus 's means spine reptiles ' is\nEven in frequently appearing as a dinosaur movie with Tyrannosaurus\nA dinosaur that very familiarity to us.\nBecause this name was attached spine height of 2m or that .\nThere was a spine that ran like a giant sail -shaped fin wrapped in bark.";
 			}
 			
-		} else if ( tempSelectedDino == 4 ) {
+		} else if ( tempSelectedDino == Globals.DINO_BRONTO ) {
 			dinoSelectImage.sprite  = dinoBrontosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "브론토사우루스\n\n쥐라기 후기\n몸길이 20∼25m, \n몸무게 32.5t으로 추정\n\n몸길이의 대부분을 긴 목과 긴 꼬리가 차지합니다. \n머리가 작고, 몸통은 크며, 꼬리는 끝쪽에서 회초리처럼 가느다랗게 되어 있고 \n큰 기둥과 같은 다리를 갖고 있으며, 뒷다리가 앞다리보다 크고, \n굽은 발톱은 앞발에 1개, 뒷발에 3개 있습니다.  \n이는 쐐기 모양을 하고 있어서 초식성임을 알 수 있다. ";
@@ -786,7 +786,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Beuronto rex\n\nJurassic reviews\nBody length 20~25m,\nEstimated weight 32.5t\n\nMost of the length of the body long neck and long tail occupies .\nThe small head , large torso , tail and slender like a rod from the end of the ratge\nAnd it has legs like pillars and large , the hind legs is greater than the front legs ,\nOne curved claw on the front foot , and three on the hind feet .";
 			}
 			
-		} else if ( tempSelectedDino == 5 ) {
+		} else if ( tempSelectedDino == Globals.DINO_ANKYLO ) {
 			dinoSelectImage.sprite  = dinoAnkylosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "안킬로사우루스\n\n크기 : 11m\n먹이 : 초식\n백악기 후기\n생존지역 : 북아메리카의 앨버타,몬태나\n\n안킬로사우루스는 '뻣뻣한 도마뱀'이라는 뜻\n같은 종류중에서 가장 크기가 크다.\n꼬리의 뼈들이 하나로 붙어 있어 마치 곤봉 손잡이 처럼 뻣뻣하기 때문에\n붙여진 이름이다. 꼬리 끝에는 딱딱하고 큰 덩어리뼈가 붙어 있었다.";
@@ -794,7 +794,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Ankylosaurus\n\nSize : 11m\nFeeding : herbivorous\nLate Cretaceous\nLiving area : North America, Alberta , Montana\n\nAnkylosaurus means of ' stiff lizard '\nThe best size is larger among the same kind.\nHave bones of the tail stuck together due to stiff like a baton handle\nThe names attached . It was attached to the tail end of a hard, large chunks bones.";
 			}
 			
-		} else if ( tempSelectedDino == 6 ) {
+		} else if ( tempSelectedDino == Globals.DINO_CARNOS ) {
 			dinoSelectImage.sprite  = dinoCarnosImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "카르노사우루스\n\n무게:2t\n크기:9m\n백악기초기\n\n특징:머리위에 뿔이있어서 그런지 이름의 뜻도 육식황소이다. \n저뿔의 용도는 알수없지만 뜨겁게 내리쬐는태양으로부터 \n눈을 보호하거나 암컷을 유혹하는데 쓰였다.\n팔을 징그러울정도로 짧아서 전혀 쓸수가 없었다.";
@@ -802,7 +802,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Carnot rex\n\nWeight : 2t\nSize : 9m\nEarly Cretaceous\n\nFeatures: grunge horns in the name means meat eating bull is also above the head .\nUse of jeoppul is unknown , but from the hot sun drenched\nProtect your eyes or you'll sseuyeoteul to attract a female .\nI did not write a short arm jinggeu reoul enough at all.";
 			}
 			
-		} else if ( tempSelectedDino == 7 ) {
+		} else if ( tempSelectedDino == Globals.DINO_TRICER ) {
 			dinoSelectImage.sprite  = dinoTriceraImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "트리케라톱스\n\n크기 : 9m\n먹이 : 초식\n백악기 후기\n생존지역 : 북아메리카의 앨버타, 콜로라도, 몬태나, 새스캐치원\n\n'뿔이 셋 달린 얼굴'이라는 뜻을 가진 트리케라톱스는\n케라톱스 중에서 제일 많이 알려져 있다.\n다른 케라톱스 들처럼 무리를 지어 살았다.\n종류에 따라 다른, 머리에 난 뿔의 크기와 모양을 보고 자기 종족을 구별했을 것이다.";
@@ -810,7 +810,7 @@ public class GameController : MonoBehaviour {
 				dinoExpText.text = "Triceratops\n\nSize : 9m\nFeeding : herbivorous\nLate Cretaceous\nLiving area : North America, Alberta, Colorado , Montana, Saskatchewan\n\nTriceratops with the meaning three horned face 'is\nBest it is known among many keratopseu .\nLike other keratopseu lived in groups .\nThe other , depending on the type , I report to the head size and shape of the horns would distinguish their own people .";
 			}
 			
-		} else if ( tempSelectedDino == 8 ) {
+		} else if ( tempSelectedDino == Globals.DINO_TIRANO ) {
 			dinoSelectImage.sprite  = dinoTiranoImage;
 			if ( Globals.koreanFlag == true ) {
 				dinoExpText.text = "티라노사우르스\n\n몸길이 : 15m,\n선 자세에서 엉덩이 높이는 : 3.7m,\n몸무게 : 6~7톤\n몸을 일으킨 높이 : 6m.\n\n몸길이가 15m에 달하고, 선 자세에서 엉덩이 높이는 3.7m이며,\n몸무게는 6~7톤이 나간다. 몸을 일으키면 높이가 6m에 달한다.\n그러나 평상시에는 육중한 근육질 꼬리를 뒤로 뻗어 균형을 잡으면서\n몸을 지면에 평행하게 한 채 걸어다녔을 것이다.";
@@ -839,7 +839,7 @@ public class GameController : MonoBehaviour {
 		}
 		Globals.btSelectedDino = tempSelectedDino;
 
-		Globals.gameState = 4;
+		Globals.gameState = Globals.STATE_LEVEL4;
 		enableSelectUI( false );
 		fightUICanvas.enabled = true;
 
@@ -849,7 +849,7 @@ public class GameController : MonoBehaviour {
 		fightButton.GetComponentInChildren<Text>().text = string.Empty;
 		fightButton.enabled = false;
 
-		if ( Globals.playerMode == 1) {
+		if ( Globals.playerMode == Globals.SINGLE_PLAYER_MODE) {
 			Globals.myName = GameController.YOU_NAME;
 			Globals.friendName = GameController.COM_NAME;
 		}
@@ -884,7 +884,7 @@ public class GameController : MonoBehaviour {
 			fightUICanvas.enabled = false;
 			openRetryPopupFunction();
 		} else {
-			Globals.gameState = 5;
+			Globals.gameState = Globals.STATE_LEVEL5;
 			Globals.fightingFlag = false;
 
 			Globals.winner = 0;
@@ -917,11 +917,11 @@ public class GameController : MonoBehaviour {
 
 		Globals.bannerView.Hide();		// ADMOB
 
-		Globals.gameState = 6;
+		Globals.gameState = Globals.STATE_LEVEL6;
 		
 		// 104 is the dice choice. It is replaced by a rolled value 1-12 before storing, so 104
 		// itself never reaches processFightResult.
-		if ( Globals.btSelectedAttack == 104 ) {
+		if ( Globals.btSelectedAttack == Globals.ATTACK_DICE ) {
 			int returnAttackValue = 0;
 			int one = 0;
 			int two = 0;
@@ -1012,7 +1012,7 @@ public class GameController : MonoBehaviour {
 			// In single-player mode the computer answers at once. Half the time it picks rock,
 			// paper or scissors (101-103); otherwise it picks a dice value 1-12. It is marked
 			// acknowledged so processFightResult accepts it.
-			if ( Globals.playerMode == 1 ) {
+			if ( Globals.playerMode == Globals.SINGLE_PLAYER_MODE ) {
 				int rand = UnityEngine.Random.Range( 1, 3 );
 				if ( rand == 1 ) {
 					int rockScissorPaper = UnityEngine.Random.Range( 101, 104 );
@@ -1072,7 +1072,7 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	void enableSelectUI ( bool flag ) {
 		if ( flag == true ) {
-			tempSelectedDino = 1;
+			tempSelectedDino = Globals.DINO_VELOCI;
 
 			dinoSelectImage.sprite  = dinoVelociImage;
 
@@ -1107,7 +1107,7 @@ public class GameController : MonoBehaviour {
 		if ( flag == true ) {
 			// Expects the multi-user toggle at index 0 and the single-user toggle at index 1.
 			Toggle[] toggles = multiUICanvas.GetComponentsInChildren<Toggle>();
-			if ( Globals.playerMode == 1 ) {
+			if ( Globals.playerMode == Globals.SINGLE_PLAYER_MODE ) {
 				toggles[1].isOn = true;
 			} else {
 				toggles[0].isOn = true;
@@ -1121,7 +1121,7 @@ public class GameController : MonoBehaviour {
 	/// Mode 1 is single player against the computer; mode 2 is two players over a connection.
 	/// </summary>
 	public void selectSingleUser () {
-		Globals.playerMode = 1;		// SINGLE USER
+		Globals.playerMode = Globals.SINGLE_PLAYER_MODE;		// SINGLE USER
 
 		if ( Globals.koreanFlag == true ) {
 			multiUIStatusMessage.text = "GO 버튼을 눌러 시작하세요";
@@ -1131,7 +1131,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public void selectMultiUser () {
-		Globals.playerMode = 2;		// MULTI USER
+		Globals.playerMode = Globals.MULTI_PLAYER_MODE;		// MULTI USER
 
 		if ( Globals.koreanFlag == true ) {
 			multiUIStatusMessage.text = "당신의 이름과 친구의 이름을 입력하고 CONNECT 버튼을 누르세요";
@@ -1148,19 +1148,19 @@ public class GameController : MonoBehaviour {
 	public void rockFunction () {
 		// Attack codes: 101 rock, 102 paper, 103 scissors, 104 dice, matching the checks in
 		// processFightResult and startFightFunction.
-		Globals.btSelectedAttack = 101;
+		Globals.btSelectedAttack = Globals.ATTACK_ROCK;
 	}
 	
 	public void paperFunction () {
-		Globals.btSelectedAttack = 102;
+		Globals.btSelectedAttack = Globals.ATTACK_PAPER;
 	}
 	
 	public void scissorFunction () {
-		Globals.btSelectedAttack = 103;
+		Globals.btSelectedAttack = Globals.ATTACK_SCISSOR;
 	}
 
 	public void diceFunction () {
-		Globals.btSelectedAttack = 104;
+		Globals.btSelectedAttack = Globals.ATTACK_DICE;
 	}
 
 }
