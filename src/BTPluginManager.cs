@@ -144,43 +144,42 @@ public class BTPluginManager : MonoBehaviour {
 	
 	public void startBT()
 	{
-		int result = _AndroidpluginObj.Call<int>("startBT");
+		_AndroidpluginObj.Call<int>("startBT");
 	}
 	
 	public void doDiscovery()
 	{
-		int result = _AndroidpluginObj.Call<int>("doDiscovery");
+		_AndroidpluginObj.Call<int>("doDiscovery");
 	}
 
 	public void stopDiscovery()
 	{
-		int result = _AndroidpluginObj.Call<int>("stopDiscovery");
+		_AndroidpluginObj.Call<int>("stopDiscovery");
 	}
 
 	public void makeDiscoverable()
 	{ 
-		int result = _AndroidpluginObj.Call<int>("makeDiscoverable");
+		_AndroidpluginObj.Call<int>("makeDiscoverable");
 	}
 	
 	public void makeNotDiscoverable()
 	{ 
-		int result = _AndroidpluginObj.Call<int>("makeNotDiscoverable");
+		_AndroidpluginObj.Call<int>("makeNotDiscoverable");
 	}
 
 	public void connectBTDevice()
 	{
-		int result = _AndroidpluginObj.Call<int>("connectBTDevice", Globals.myName, Globals.friendName);
+		_AndroidpluginObj.Call<int>("connectBTDevice", Globals.myName, Globals.friendName);
 	}
 
 	string getFriendDeviceAddress()
 	{
-		string result = _AndroidpluginObj.Call<string>("getFriendDeviceAddress");
-		return result;
+		return _AndroidpluginObj.Call<string>("getFriendDeviceAddress");
 	}
 
 	public void connectFriendBTDevice()
 	{
-		int result = _AndroidpluginObj.Call<int>("connectFriendDevice");
+		_AndroidpluginObj.Call<int>("connectFriendDevice");
 	}
 
 	/// <summary>
@@ -279,7 +278,7 @@ public class BTPluginManager : MonoBehaviour {
 				sendMsg = "D" + Globals.btSelectedDino;
 			}
 		}
-		int result = _AndroidpluginObj.Call<int>("sendMessageFromUnity", (object)sendMsg);
+		_AndroidpluginObj.Call<int>("sendMessageFromUnity", sendMsg);
 		Globals.btSendMsg = sendMsg;
 	}
 	
@@ -342,8 +341,7 @@ public class BTPluginManager : MonoBehaviour {
 	
 	string readMessage()
 	{
-		string result = _AndroidpluginObj.Call<string>("readMessageFromUnity");
-		return result;
+		return _AndroidpluginObj.Call<string>("readMessageFromUnity");
 	}
 
 	public void exitFunction()

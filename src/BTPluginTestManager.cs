@@ -131,22 +131,22 @@ public class BTPluginTestManager : MonoBehaviour {
 	
 	public void startBT()
 	{
-		int result = _AndroidpluginObj.Call<int>("startBT");
+		_AndroidpluginObj.Call<int>("startBT");
 	}
 	
 	public void doDiscovery()
 	{
-		int result = _AndroidpluginObj.Call<int>("doDiscovery");
+		_AndroidpluginObj.Call<int>("doDiscovery");
 	}
 
 	public void stopDiscovery()
 	{
-		int result = _AndroidpluginObj.Call<int>("stopDiscovery");
+		_AndroidpluginObj.Call<int>("stopDiscovery");
 	}
 	
 	public void makeNotDiscoverable()
 	{ 
-		int result = _AndroidpluginObj.Call<int>("makeNotDiscoverable");
+		_AndroidpluginObj.Call<int>("makeNotDiscoverable");
 	}
 
 	public void connectBTDevice()
@@ -154,18 +154,17 @@ public class BTPluginTestManager : MonoBehaviour {
 		// Names are read from the fields at call time rather than from Globals.
 		string host = yourNameInputField.text;
 		string friend = friendNameInputField.text;
-		int result = _AndroidpluginObj.Call<int>("connectBTDevice", host, friend);
+		_AndroidpluginObj.Call<int>("connectBTDevice", host, friend);
 	}
 
 	string getFriendDeviceAddress()
 	{
-		string result = _AndroidpluginObj.Call<string>("getFriendDeviceAddress");
-		return result;
+		return _AndroidpluginObj.Call<string>("getFriendDeviceAddress");
 	}
 
 	public void connectFriendBTDevice()
 	{
-		int result = _AndroidpluginObj.Call<int>("connectFriendDevice");
+		_AndroidpluginObj.Call<int>("connectFriendDevice");
 	}
 
 	public void multiConnectButton()
@@ -238,8 +237,7 @@ public class BTPluginTestManager : MonoBehaviour {
 
 	string readMessage()
 	{
-		string result = _AndroidpluginObj.Call<string>("readMessageFromUnity");
-		return result;
+		return _AndroidpluginObj.Call<string>("readMessageFromUnity");
 	}
 
 	public void rockFunction()
@@ -247,19 +245,19 @@ public class BTPluginTestManager : MonoBehaviour {
 		// The fixed messages follow the "A<count>.<value>" format that BTPluginManager parses,
 		// with counts 1 to 3.
 		string sendMsg = "A1.101";
-		int result = _AndroidpluginObj.Call<int>("sendMessageFromUnity", (object)sendMsg);
+		_AndroidpluginObj.Call<int>("sendMessageFromUnity", sendMsg);
 		yourMessageText.text = "SEND : " + sendMsg;
 	}
 	public void paperFunction()
 	{
 		string sendMsg = "A2.102";
-		int result = _AndroidpluginObj.Call<int>("sendMessageFromUnity", (object)sendMsg);
+		_AndroidpluginObj.Call<int>("sendMessageFromUnity", sendMsg);
 		yourMessageText.text = "SEND : " + sendMsg;
 	}
 	public void scissorFunction()
 	{
 		string sendMsg = "A3.103";
-		int result = _AndroidpluginObj.Call<int>("sendMessageFromUnity", (object)sendMsg);
+		_AndroidpluginObj.Call<int>("sendMessageFromUnity", sendMsg);
 		yourMessageText.text = "SEND : " + sendMsg;
 	}
 

@@ -204,8 +204,7 @@ public class GameController : MonoBehaviour {
 			if ( sscore != null && sscore.Length == 2 ) {
 				int iwin = int.Parse(sscore[0]);
 				int ilose = int.Parse(sscore[1]);
-				string winlossStr = Globals.myName + " " + iwin + " : " + ilose + " " + Globals.friendName;
-				return winlossStr;
+				return Globals.myName + " " + iwin + " : " + ilose + " " + Globals.friendName;
 			}
 		} else {
 		}
@@ -213,8 +212,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	void setCameraAtStartPosition () {
-		Vector3 cpos = Globals.cameraGPos ;
-		mainCamera.transform.position = cpos;
+		mainCamera.transform.position = Globals.cameraGPos;
 		mainCamera.transform.rotation = Quaternion.Euler(0, 90, 0);
 	}
 
