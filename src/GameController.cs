@@ -316,10 +316,10 @@ public class GameController : MonoBehaviour {
 		Globals.gameState = Globals.STATE_LEVEL4;
 
 		fightUICanvas.enabled = true;
-		Button fightButton2 = fightUICanvas.GetComponentInChildren<Button>();
-		fightButton2.GetComponentInChildren<Text>().text = "FIGHT";
-		fightButton2.enabled = true;
-		fightButton2.interactable = true;
+		Button fightButton = fightUICanvas.GetComponentInChildren<Button>();
+		fightButton.GetComponentInChildren<Text>().text = "FIGHT";
+		fightButton.enabled = true;
+		fightButton.interactable = true;
 
 		// Single player always shows the fixed YOU/COM names, whatever was typed.
 		if ( Globals.playerMode == Globals.SINGLE_PLAYER_MODE) {
